@@ -19,6 +19,16 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         ///// <param name="LastMapTool"></param>
         public static void EscapeToLastMapTool(object pMapcontrol, BaseTool LastMapTool)
         {
+            if (pMapcontrol is AxMapControl)
+            {
+                AxMapControl _mapControl = (AxMapControl)pMapcontrol;
+                _mapControl.CurrentTool = LastMapTool;
+            }
+            else if (pMapcontrol is AxPageLayoutControl)
+            {
+                AxPageLayoutControl _pLControl = (AxPageLayoutControl)pMapcontrol;
+                _pLControl.CurrentTool = LastMapTool;
+            }
         }
 
         ///// <summary>
@@ -118,10 +128,10 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
             }
             else
                 return;
-            // The right-click menu is created only after a recognised hook. Unlike
-            // BaseCommand.OnCreate, this method never calls CreateMore, so a tool that builds its
-            // menu there must call it itself.
+            // The right-click menu is created only after a recognised hook. As in
+            // BaseCommand.OnCreate, CreateMore runs last, so a tool can build its menu there.
             m_RightButton = new ContextMenuStrip();
+            CreateMore();
         }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 工具简短提示
