@@ -54,15 +54,15 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 图标的编号
         /// </summary>
-        public new virtual int Bitmap { get { return 0; } }
+        public virtual int Bitmap { get { return 0; } }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 名称
         /// </summary>
-        public new virtual string Caption { get { return ""; } }
+        public virtual string Caption { get { return ""; } }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 类型
         /// </summary>
-        public new virtual string Category
+        public virtual string Category
         {
             // Category falls back to Caption. A tool that overrides only Caption is therefore
             // grouped under its own caption.
@@ -71,36 +71,36 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 是否使用
         /// </summary>
-        public new virtual bool Checked { get { return false; } }
+        public virtual bool Checked { get { return false; } }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 是否可用
         /// </summary>
-        public new virtual bool Enabled { get { return true; } }
+        public virtual bool Enabled { get { return true; } }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 上下文帮助标记
         /// </summary>
-        public new virtual int HelpContextID { get { return 0; } }
+        public virtual int HelpContextID { get { return 0; } }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 帮助文件
         /// </summary>
-        public new virtual string HelpFile { get { return ""; } }
+        public virtual string HelpFile { get { return ""; } }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 状态栏提示文本
         /// </summary>
-        public new virtual string Message { get { return Caption; } }
+        public virtual string Message { get { return Caption; } }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 名称
         /// </summary>
-        public new virtual string Name { get { return ""; } }
+        public virtual string Name { get { return ""; } }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 单击事件
         /// </summary>
-        public new virtual void OnClick() { }
+        public virtual void OnClick() { }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 初始化函数
         /// </summary>
         /// <param name="hook"></param>
-        public new virtual void OnCreate(object hook)
+        public virtual void OnCreate(object hook)
         {
             // A null hook leaves the map, control and view fields null. Every override that reads
             // them must cope with null until a valid hook has been passed.
@@ -136,7 +136,7 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 工具简短提示
         /// </summary>
-        public new virtual string Tooltip
+        public virtual string Tooltip
         {
             // Tooltip and Message both follow Caption unless they are overridden.
             get { return Caption; }
@@ -144,7 +144,7 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 光标
         /// </summary>
-        public new virtual int Cursor
+        public virtual int Cursor
         {
             // Zero is passed back to the control as the cursor handle for this tool.
             get { return 0; }
@@ -153,7 +153,7 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// ESRI.ArcGIS.SystemUI.ITool 退出当前工具时触发事件
         /// </summary>
         /// <returns></returns>
-        public new virtual bool Deactivate()
+        public virtual bool Deactivate()
         {
             // Returning true lets the control switch away from this tool at any time.
             return true;
@@ -164,7 +164,7 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <param name="x"></param>
         /// <param name="y"></param>
         /// <returns></returns>
-        public new virtual bool OnContextMenu(int x, int y)
+        public virtual bool OnContextMenu(int x, int y)
         {
             // False tells the control that the tool showed no menu of its own, so the control's
             // default context menu is not suppressed.
@@ -173,21 +173,21 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 双击事件
         /// </summary>
-        public new virtual void OnDblClick()
+        public virtual void OnDblClick()
         { }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 键盘按下事件
         /// </summary>
         /// <param name="keyCode"></param>
         /// <param name="shift"></param>
-        public new virtual void OnKeyDown(int keyCode, int shift)
+        public virtual void OnKeyDown(int keyCode, int shift)
         { }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 键盘松开事件
         /// </summary>
         /// <param name="keyCode"></param>
         /// <param name="shift"></param>
-        public new virtual void OnKeyUp(int keyCode, int shift)
+        public virtual void OnKeyUp(int keyCode, int shift)
         { }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 鼠标按下事件
@@ -196,7 +196,7 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <param name="shift"></param>
         /// <param name="x"></param>
         /// <param name="y"></param>
-        public new virtual void OnMouseDown(int button, int shift, int x, int y)
+        public virtual void OnMouseDown(int button, int shift, int x, int y)
         { }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 鼠标移动
@@ -205,7 +205,7 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <param name="shift"></param>
         /// <param name="x"></param>
         /// <param name="y"></param>
-        public new virtual void OnMouseMove(int button, int shift, int x, int y)
+        public virtual void OnMouseMove(int button, int shift, int x, int y)
         { }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 鼠标松开
@@ -214,18 +214,18 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// <param name="shift"></param>
         /// <param name="x"></param>
         /// <param name="y"></param>
-        public new virtual void OnMouseUp(int button, int shift, int x, int y)
+        public virtual void OnMouseUp(int button, int shift, int x, int y)
         { }
         /// <summary>
         /// ESRI.ArcGIS.SystemUI.ITool 刷新事件
         /// </summary>
         /// <param name="hdc"></param>
-        public new virtual void Refresh(int hdc)
+        public virtual void Refresh(int hdc)
         { }
         /// <summary>
         /// 获取和设置鼠标右键上的菜单
         /// </summary>
-        public new virtual ContextMenuStrip RightButton
+        public virtual ContextMenuStrip RightButton
         {
             get
             {
