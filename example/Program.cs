@@ -22,10 +22,10 @@ namespace Example
     {
         public override string Caption { get { return "Print"; } }
         public bool IsSet { get { return m_pMap != null && m_pActiveView != null; } }
-        public void CreateMoreItem(ToolStrip CurToolStripPanel, ToolStripMenuItem CurMenuStrip)
+        public void CreateMoreItem(ToolStrip CurToolStrip, ToolStripMenuItem CurMenuItem)
         {
-            CurToolStripPanel.Items.Add(Caption + " (" + m_LoginID + ", " + m_CmdID + ")");
-            CurMenuStrip.DropDownItems.Add(Caption + " preview");
+            CurToolStrip.Items.Add(Caption + " (" + m_LoginID + ", " + m_CmdID + ")");
+            CurMenuItem.DropDownItems.Add(Caption + " preview");
         }
     }
 

@@ -525,7 +525,7 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool
         /// The first argument is the toolbar and the second is the menu item, so implementations
         /// can add their extra items to both.
         /// </summary>
-        void CreateMoreItem(ToolStrip CurToolStripPanel, ToolStripMenuItem CurMenuStrip);
+        void CreateMoreItem(ToolStrip CurToolStrip, ToolStripMenuItem CurMenuItem);
 
 
     }

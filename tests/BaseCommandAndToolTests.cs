@@ -33,10 +33,10 @@ namespace IXVOTEC.MSRP.BaseCommandAndTool.Tests
         public IActiveView ActiveView { get { return m_pActiveView; } }
         public object Parent { get { return m_ParentForm; } }
         public string Id { get { return m_CmdID; } }
-        public void CreateMoreItem(ToolStrip CurToolStripPanel, ToolStripMenuItem CurMenuStrip)
+        public void CreateMoreItem(ToolStrip CurToolStrip, ToolStripMenuItem CurMenuItem)
         {
-            CurToolStripPanel.Items.Add(Caption);
-            CurMenuStrip.DropDownItems.Add(Caption + " preview");
+            CurToolStrip.Items.Add(Caption);
+            CurMenuItem.DropDownItems.Add(Caption + " preview");
         }
     }
 
