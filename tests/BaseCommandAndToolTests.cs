@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Controls;
 using ESRI.ArcGIS.SystemUI;
-using IXVOTEC.MSRP.BaseCommandAndTool;
 using Xunit;
 
 namespace IXVOTEC.MSRP.BaseCommandAndTool.Tests
